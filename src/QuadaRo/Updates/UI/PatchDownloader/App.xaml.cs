@@ -58,7 +58,7 @@ namespace QuadaRo.Updates.UI.PatchDownloader
                 if (File.Exists(patchingIni) == false)
                 {
                     throw new Exception(string.Format("{0}{1}{2} {3}",
-                        Resources.PatchDownloader_CriticalErrorMsg, Environment.NewLine, Resources.PatchDownloader_IniMissing, patchingIni));
+                        PatchDownloader.Properties.Resources.PatchDownloader_CriticalErrorMsg, Environment.NewLine, PatchDownloader.Properties.Resources.PatchDownloader_IniMissing, patchingIni));
                 }
 
                 Ini = new IniFile.IniFile(patchingIni);
@@ -66,7 +66,7 @@ namespace QuadaRo.Updates.UI.PatchDownloader
                 if (string.IsNullOrEmpty(ProductCode))
                 {
                     throw new Exception(string.Format("{0}{1}{2} {3}",
-                        Resources.PatchDownloader_CriticalErrorMsg, Environment.NewLine, Resources.PatchDownloader_InValidProductCode, ProductCode));
+                        PatchDownloader.Properties.Resources.PatchDownloader_CriticalErrorMsg, Environment.NewLine, PatchDownloader.Properties.Resources.PatchDownloader_InValidProductCode, ProductCode));
                 }
 
                 InstallerHelper = new InstallerEx(ProductCode);
@@ -80,7 +80,7 @@ namespace QuadaRo.Updates.UI.PatchDownloader
                 if (InstallerHelper.IsCriticalError)
                 {
                     throw new Exception(string.Format("{0}{1}{2} {3}",
-                        Resources.PatchDownloader_CriticalErrorMsg, Environment.NewLine, Resources.PatchDownloader_InValidProductCode, ProductCode));
+                        PatchDownloader.Properties.Resources.PatchDownloader_CriticalErrorMsg, Environment.NewLine, PatchDownloader.Properties.Resources.PatchDownloader_InValidProductCode, ProductCode));
                 }
 
                 // Without a base version the running-version comparison is skipped and startup
@@ -109,7 +109,7 @@ namespace QuadaRo.Updates.UI.PatchDownloader
             {
                 MessageBox.Show
                     (ex.Message, 
-                     Resources.PatchDownloader_Title_Error, 
+                     PatchDownloader.Properties.Resources.PatchDownloader_Title_Error, 
                      MessageBoxButtons.OK, 
                      MessageBoxIcon.Error);
 
