@@ -45,7 +45,9 @@ namespace QuadaRo.Updates
 
         public InstallerEx(string sProductCode)
         {
-            ProductCode = sProductCode;
+            // Windows Installer knows product codes with braces, so a bare GUID is wrapped here
+            // for every lookup below.
+            ProductCode = sProductCode.StartsWith("{") ? sProductCode : "{" + sProductCode + "}";
             BaseInstallerName = "install.msi";
 
             // LogsFolder is still null here, so Path.Combine would throw inside Log and any
@@ -134,12 +136,14 @@ namespace QuadaRo.Updates
                 using (Session session = Installer.OpenProduct(ProductCode))
                 {
                     string getPropSql = "SELECT * FROM `Property` WHERE `Property`=?";
-                    View propertyView = session.Database.OpenView(getPropSql);
-                    propertyView.Execute(new Record(property));
-                    // Fetch yields null when the property row is absent; the resulting exception
-                    // is logged and null is returned.
-                    sRet = propertyView.Fetch().GetString("Value");
-                    propertyView.Close();
+                    using (View propertyView = session.Database.OpenView(getPropSql))
+                    {
+                        propertyView.Execute(new Record(property));
+                        // Fetch yields null when the property row is absent; the resulting
+                        // exception is logged and null is returned.
+                        sRet = propertyView.Fetch().GetString("Value");
+                        propertyView.Close();
+                    }
                 }
             }
             catch (Exception ex)
@@ -168,10 +172,12 @@ namespace QuadaRo.Updates
                 using (Session session = Installer.OpenPackage(BaseInstallerFullName, true))
                 {
                     string getPropSql = "SELECT * FROM `Property` WHERE `Property`=?";
-                    View propertyView = session.Database.OpenView(getPropSql);
-                    propertyView.Execute(new Record(property));
-                    sRet = propertyView.Fetch().GetString("Value");
-                    propertyView.Close();
+                    using (View propertyView = session.Database.OpenView(getPropSql))
+                    {
+                        propertyView.Execute(new Record(property));
+                        sRet = propertyView.Fetch().GetString("Value");
+                        propertyView.Close();
+                    }
                 }
             }
             catch (Exception ex)
@@ -215,12 +221,12 @@ namespace QuadaRo.Updates
 
                             // A rebased patch carries a new base, so its own version becomes the
                             // base. Otherwise the base only moves up: base 5.3.0 with a patch
-                            // built on 5.3.2 gives 5.3.2.
+                            // built on 5.3.2 gives 5.3.2, as does no base with that patch.
                             if (msp.IsRebased)
                             {
                                 BaseVersion = msp.Version;
                             }
-                            else if ((msp.FullBaseVersion != null) && (new Version(BaseVersion) < new Version(msp.FullBaseVersion)))
+                            else if ((msp.FullBaseVersion != null) && (string.IsNullOrEmpty(BaseVersion) || new Version(BaseVersion) < new Version(msp.FullBaseVersion)))
                             {
                                 BaseVersion = msp.FullBaseVersion;
                             }
