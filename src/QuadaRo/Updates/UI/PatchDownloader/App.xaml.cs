@@ -39,9 +39,15 @@ namespace QuadaRo.Updates.UI.PatchDownloader
         {
             try
             {
-                // Requests initial ownership. If creation throws, startup continues without it and
-                // release is skipped.
-                namedMutex = new Mutex(true, "PatchInstaller_{4479D8FB-0C2A-409a-B154-C064EF0FA890}");
+                // Requests initial ownership. If another process holds it or creation throws,
+                // startup continues without it and release is skipped.
+                bool ownsMutex;
+                namedMutex = new Mutex(true, "PatchInstaller_{4479D8FB-0C2A-409a-B154-C064EF0FA890}", out ownsMutex);
+                if (!ownsMutex)
+                {
+                    namedMutex.Close();
+                    namedMutex = null;
+                }
             }
             catch
             {
@@ -113,6 +119,7 @@ namespace QuadaRo.Updates.UI.PatchDownloader
                      MessageBoxButtons.OK, 
                      MessageBoxIcon.Error);
 
+                ExitCode = -1;
                 Current.Shutdown(-1);
             }
         }
