@@ -18,13 +18,13 @@ namespace QuadaRo.Update.Utils
             // Example: 5_March_2024_14.07.09.log; the day has no leading zero and the month name
             // follows the current culture.
             return currentDateTime.Date.Day
-                + $"_"
+                + "_"
                 + currentDateTime.Date.ToString("MMMM")
-                + $"_"
+                + "_"
                 + currentDateTime.Date.Year.ToString()
-                + $"_"
+                + "_"
                 + currentDateTime.ToString("HH.mm.ss")
-                + $".log";
+                + ".log";
         }
 
         public static void Log(LogLevel level, string sErrorMsg)
@@ -35,19 +35,18 @@ namespace QuadaRo.Update.Utils
             {
 
                 // Errors are written even when LoggingLevel is None; otherwise only an exact level
-                // match or All passes, so Info does not include Error-free Debug lines.
+                // match or All passes, so Info does not include Debug lines.
                 if (LoggingLevel == LogLevel.All || LoggingLevel == level || level == LogLevel.Error)
                 {
-                    using (StreamWriter oFile = new StreamWriter(Path.Combine(LogsFolder, $"Bits.log"), true))
+                    using (StreamWriter oFile = new StreamWriter(Path.Combine(LogsFolder, Constants.BITS_LOG), true))
                     {
                         oFile.WriteLine("{0}:==>{1}", DateTime.Now, sErrorMsg);
                         oFile.Close();
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ex.Message.ToString();
             }
         }
 
