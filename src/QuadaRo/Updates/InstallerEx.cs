@@ -23,7 +23,7 @@ namespace QuadaRo.Updates
         /// Relative fallback for the logs folder, so it resolves against the current working
         /// directory.
         /// </summary>
-        private const string PathSeperator = ".\\";
+        private const string CurrentFolder = ".\\";
 
         public string BaseVersion { get; private set; }
         public string ProductCode { get; private set; }
@@ -61,7 +61,7 @@ namespace QuadaRo.Updates
             ProgramFolder = AppDomain.CurrentDomain.BaseDirectory;
             // Set before the lookups below, since each of them logs its failures to this folder.
             LogsFolder = GetLogsFolder();
-            PatchingIniPath = Path.Combine(QuadaRoEnvironment.GetFolderPath(SpecialFolder.QuadaRoUserData), "Patching.ini");
+            PatchingIniPath = Path.Combine(QuadaRoEnvironment.GetFolderPath(SpecialFolder.QuadaRoUserData), Constants.PATCHING_INI);
             // The base folder is not created; if it is missing, opening the base package below
             // fails and BaseVersion stays null.
             BaseInstallerPath = GetPathFromBaseInstaller(FieldBaseFolder, false);
@@ -190,7 +190,7 @@ namespace QuadaRo.Updates
 
         private string GetLogsFolder()
         {
-            string folder = PathSeperator;
+            string folder = CurrentFolder;
             string logsFolder = QuadaRoEnvironment.GetFolderPath(SpecialFolder.QuadaRoAppSupportFolder);
             if (Directory.Exists(logsFolder))
             {
@@ -253,7 +253,7 @@ namespace QuadaRo.Updates
         {
             try
             {
-                using (StreamWriter log = new StreamWriter(Path.Combine(LogsFolder, "Updates.log"), true))
+                using (StreamWriter log = new StreamWriter(Path.Combine(LogsFolder, Constants.InstallerLogFile), true))
                 {
                     log.WriteLine("{0}:==>{1}", DateTime.Now, sErrorMsg);
                     log.Close();
